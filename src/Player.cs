@@ -33,8 +33,8 @@ public class Player : MonoBehaviour {
         {
             GameObject b = other.gameObject.transform.FindChild("B").gameObject;
             // The stored time is set before Play so the clip starts where the last tile stopped.
-            b.audio.time = time;
             b.audio.clip = clip;
+            b.audio.time = time;
             b.audio.Play();
             print("Entrando");
         }

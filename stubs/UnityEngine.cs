@@ -90,7 +90,7 @@ public class AudioClip { }
 public class AudioSource : Component
 {
     public float time;
-    public AudioClip clip;
+    public AudioClip clip { get; set { field = value; time = 0; } }
     public bool isPlaying;
     public void Play() => isPlaying = true;
     public void Stop() => isPlaying = false;
