@@ -86,6 +86,6 @@ public class Bloco : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Rotation about y as a quarter-turn count, e.g. 270 degrees gives 3.
-        atual = (int)transform.rotation.eulerAngles.y / 90;
+        atual = (int)(transform.rotation.eulerAngles.y / 90 + 0.5f);
 	}
 }
