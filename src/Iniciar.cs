@@ -12,7 +12,7 @@ public class Iniciar : MonoBehaviour {
         if(Input.GetKeyDown(KeyCode.Space))
         {
             // The object s is hidden before the scene at build index 1 is loaded.
-            s.gameObject.active = false;
+            s.active = false;
             Application.LoadLevel(1);
         }
 	}

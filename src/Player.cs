@@ -20,8 +20,8 @@ public class Player : MonoBehaviour {
         {
             GameObject b = other.gameObject.transform.FindChild("B").gameObject;
             // Keeps the playback position so the next tile entered resumes the clip from there.
-            time = b.gameObject.audio.time;
-            b.gameObject.audio.Stop();
+            time = b.audio.time;
+            b.audio.Stop();
             print("Saindo");
         }
 

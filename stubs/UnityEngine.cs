@@ -58,7 +58,6 @@ public class GameObject
     public string name, tag;
     public bool active = true;
     public Transform transform => GetComponent<Transform>();
-    public GameObject gameObject => this;
     public AudioSource audio => GetComponent<AudioSource>();
     public GameObject(string name) { this.name = name; AddComponent<Transform>(); scene.Add(this); }
     public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
